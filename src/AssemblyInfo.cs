@@ -33,3 +33,4 @@ using System.Runtime.InteropServices;
 // utilizando o '*' como mostrado abaixo:
 [assembly: AssemblyVersion("2.0.0.0")]
 [assembly: AssemblyFileVersion("2.0.0.0")]
+[assembly: InternalsVisibleTo("IAP.Tests")]
