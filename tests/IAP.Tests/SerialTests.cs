@@ -19,6 +19,12 @@ namespace SELVEVIA.Tests
             return output;
         }
 
+        // Starts the program as a user does, through its Main.
+        private static void Start(params string[] args)
+        {
+            typeof(Serial).Assembly.EntryPoint.Invoke(null, new object[] { args });
+        }
+
         [Fact]
         public void GetAvailablePortsPrintsEveryPortAndWaitsForALine()
         {
@@ -26,7 +32,7 @@ namespace SELVEVIA.Tests
             StringReader input = new StringReader("\n");
             Console.SetIn(input);
 
-            new Serial().GetAvailablePorts();
+            Start();
             Assert.Equal(-1, input.Peek());
 
             Assert.StartsWith("The following serial ports were found:", output.ToString());
@@ -47,8 +53,11 @@ namespace SELVEVIA.Tests
                 {
                     Thread.Sleep(50);
                 }
-                Serial serial = new Serial();
+                StringWriter output = RedirectOutput();
+                Start(path, "01", "AB", "10");
+                Assert.Equal("01 AB 10" + string.Concat(Enumerable.Repeat(" 00", 47)) + Environment.NewLine, output.ToString());
 
+                Serial serial = new Serial();
                 Assert.True(serial.Connect(path));
                 string[] reply = serial.SendSerialData(new byte[] { 0x01, 0xAB, 0x10 });
                 Assert.Equal(new[] { "01", "AB", "10" }.Concat(Enumerable.Repeat("00", 47)), reply);
@@ -68,12 +77,12 @@ namespace SELVEVIA.Tests
         }
 
         [Fact]
-        public void ConnectToAMissingPortFails()
+        public void StartingOnAMissingPortFailsAndSendsNothing()
         {
             StringWriter output = RedirectOutput();
 
-            Assert.False(new Serial().Connect(Path.Combine(Path.GetTempPath(), "no-such-port")));
-            Assert.Contains("Erro conexão serial", output.ToString());
+            Start(Path.Combine(Path.GetTempPath(), "no-such-port"), "01");
+            Assert.Equal("Erro conexão serial" + Environment.NewLine, output.ToString());
         }
 
     }
