@@ -65,6 +65,9 @@ namespace SELVEVIA.Tests
                 Assert.True(serial.Connect(path));
                 Assert.Equal("02", serial.SendSerialData(new byte[] { 0x02 })[0]);
 
+                Assert.Null(serial.SendSerialData(new byte[60]));
+                Assert.Equal(new[] { "04" }.Concat(Enumerable.Repeat("00", 49)), serial.SendSerialData(new byte[] { 0x04 }));
+
                 Assert.False(serial.Disconnect());
                 Assert.Null(serial.SendSerialData(new byte[] { 0x03 }));
             }

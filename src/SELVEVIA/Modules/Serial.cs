@@ -111,7 +111,8 @@ namespace SELVEVIA.Modules
                 // for the next call.
                 Thread.Sleep(200);
 
-                // A reply longer than 50 bytes makes Read throw, and the method returns null.
+                // A reply longer than 50 bytes makes Read throw, and the method discards it and
+                // returns null.
                 int bytes = serial_port.BytesToRead;
 
                 serial_port.Read(buffer_in, 0, bytes);
@@ -128,6 +129,10 @@ namespace SELVEVIA.Modules
             catch (Exception ex)
             {
                 Console.WriteLine("Error found: SendSerialData()\n" + ex);
+                if (serial_port.IsOpen)
+                {
+                    serial_port.DiscardInBuffer();
+                }
                 buffer_hex = null;
                 return null;
             }
