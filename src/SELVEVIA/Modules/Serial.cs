@@ -133,7 +133,6 @@ namespace SELVEVIA.Modules
                 {
                     serial_port.DiscardInBuffer();
                 }
-                buffer_hex = null;
                 return null;
             }
 
